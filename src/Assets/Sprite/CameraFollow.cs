@@ -9,7 +9,7 @@ public class CameraFollow : MonoBehaviour
     {
         transform.position = new Vector3(
             targetTransform.position.x,
-            targetTransform.position.y + (0.82f),
+            targetTransform.position.y + 0.82f,
             -10);
     }
 }

@@ -49,7 +49,6 @@ public class PlayerContoroller : MonoBehaviour
 
         Vector3 moveAmount = new Vector3(x, 0, 0) * speed * Time.deltaTime;
 
-        Vector3 newPosition = transform.position + moveAmount;
-        transform.position = newPosition;
+        transform.position = transform.position + moveAmount;
     }
 }

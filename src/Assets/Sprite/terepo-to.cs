@@ -50,8 +50,7 @@ public class NewBehaviourScript : MonoBehaviour
                     _playerController.left = true;
                 }
             }
-            Vector2 newPosition = teleportPositions[_dice];
-            transform.position = newPosition;
+            transform.position = teleportPositions[_dice];
         }
         if (collision.gameObject.CompareTag("Terepo-to4") ||
             collision.gameObject.CompareTag("Terepo-to5") ||
@@ -76,8 +75,7 @@ public class NewBehaviourScript : MonoBehaviour
                     _playerController.left = true;
                 }
             }
-            Vector2 newPosition = teleportPositions[_dice];
-            transform.position = newPosition;
+            transform.position = teleportPositions[_dice];
         }
         if (collision.gameObject.CompareTag("Terepo-to1") ||
             collision.gameObject.CompareTag("Terepo-to5") ||
